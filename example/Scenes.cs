@@ -1,0 +1,85 @@
+using UnityEngine;
+
+/// <summary>
+/// Does Unity's part: builds each scene's GameObjects and components and assigns the public fields
+/// the scripts use, as the scene files would, and taps through them. The HUD lies around (0, 0)
+/// before a camera at z -10; the level's world lies around x 100, out of the HUD's way.
+/// </summary>
+public static class Scenes {
+	public const float Step = 0.05f;
+
+	public static void Register()
+	{
+		Engine.AddScene("mainmenu", MainMenu);
+	}
+
+	// Runs frames for the given seconds.
+	public static void Wait(float seconds)
+	{
+		for (float t = Step; t < seconds + Step / 2; t += Step)
+			Engine.Frame(Step);
+	}
+
+	// A press of the mouse on the object, seen through the HUD camera, released a frame later.
+	public static void Tap(GameObject target)
+	{
+		Vector3 point = GameObject.FindGameObjectWithTag("HUDCamera").GetComponent<Camera>().WorldToScreenPoint(target.transform.position);
+		Engine.SetMouse(true, point);
+		Engine.Frame(Step);
+		Engine.SetMouse(false, point);
+		Engine.Frame(Step);
+	}
+
+	static GameObject Make(string name, float x, float y, float z = 0, Transform parent = null)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent;
+		go.transform.localPosition = new Vector3(x, y, z);
+		return go;
+	}
+
+	static GameObject Button(string name, float x, float y, float z = 0, Transform parent = null)
+	{
+		GameObject go = Make(name, x, y, z, parent);
+		go.AddComponent<Collider>();
+		go.AddComponent<SpriteRenderer>();
+		go.AddComponent<DialogButton>();
+		return go;
+	}
+
+	static GameObject Hidden(GameObject go)
+	{
+		go.SetActive(false);
+		return go;
+	}
+
+	static void HUDCamera()
+	{
+		GameObject go = Make("HUDCamera", 0, 0, -10);
+		go.tag = "HUDCamera";
+		go.AddComponent<Camera>();
+	}
+
+	// Scene 0. The sound and music toggles wait behind the settings button.
+	public static void MainMenu()
+	{
+		HUDCamera();
+		GameObject menu = Make("menu", 0, 0);
+		// The menu music plays on awake.
+		menu.AddComponent<AudioSource>().Play();
+		ButtonTapBehaviour tap = menu.AddComponent<ButtonTapBehaviour>();
+		tap.adsm = menu.AddComponent<adsmanager>();
+		tap.playButton = Button("play", 0, 2);
+		tap.moreButton = Button("more", -3, 0);
+		tap.rateUsButton = Button("rateus", 3, 0);
+		tap.settingButton = Button("settings", 5, -4);
+		tap.soundToggleButton = Hidden(Button("sound", 5, -4, 1));
+		tap.musicToggleButton = Hidden(Button("music", 5, -4, 1));
+		tap.exitButton = Button("exit", -5, -4);
+		tap.exitPopUp = Hidden(Make("exitpopup", 0, -2));
+		tap.exitYesButton = Button("yes", -1, 0, 0, tap.exitPopUp.transform);
+		tap.exitNoButton = Button("no", 1, 0, 0, tap.exitPopUp.transform);
+		tap.bgScreen = Hidden(Make("background", 0, 0, 5));
+		tap.loadingScreen = Hidden(Make("loading", 0, 0, 5));
+	}
+}
