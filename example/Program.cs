@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Starts the game: registers the scenes, loads the main menu and prints what the screen holds.
+/// Starts the game on the main menu and plays a short session through it, printing the screen
+/// and what each tap changed.
 /// </summary>
 public static class Program {
 	public static void Main()
@@ -12,6 +13,28 @@ public static class Program {
 		Application.LoadLevel(0);
 		Scenes.Wait(0.1f);
 		Show();
+
+		ButtonTapBehaviour menu = GameObject.Find("menu").GetComponent<ButtonTapBehaviour>();
+		Tap("settings", menu.settingButton, 1.5f);
+		Console.WriteLine("sound toggle at " + menu.soundToggleButton.transform.position + ", music toggle at " + menu.musicToggleButton.transform.position);
+		Tap("sound", menu.soundToggleButton, 0.1f);
+		Console.WriteLine("sound pref " + PlayerPrefs.GetInt("sound") + ", sprite " + menu.soundToggleButton.GetComponent<SpriteRenderer>().sprite.name);
+		Tap("music", menu.musicToggleButton, 0.1f);
+		Console.WriteLine("music pref " + PlayerPrefs.GetInt("music") + ", sprite " + menu.musicToggleButton.GetComponent<SpriteRenderer>().sprite.name + ", music playing " + menu.audio.isPlaying);
+		Tap("play", menu.playButton, 1.1f);
+		Console.WriteLine("ads initialised " + menu.adsm.initialised + ", UnlockedLevel pref " + PlayerPrefs.GetInt("UnlockedLevel"));
+		Show();
+
+		Tap("level1", GameObject.Find("level1"), 1.1f);
+		Console.WriteLine("current level " + StaticVariables.currentLevel);
+		Show();
+	}
+
+	static void Tap(string what, GameObject button, float wait)
+	{
+		Console.WriteLine("> tap " + what);
+		Scenes.Tap(button);
+		Scenes.Wait(wait);
 	}
 
 	// The loaded scene, its active objects and this frame's labels.

@@ -11,6 +11,8 @@ public static class Scenes {
 	public static void Register()
 	{
 		Engine.AddScene("mainmenu", MainMenu);
+		Engine.AddScene("levelselection", LevelSelection);
+		Engine.AddScene("level1", Level1);
 	}
 
 	// Runs frames for the given seconds.
@@ -81,5 +83,27 @@ public static class Scenes {
 		tap.exitNoButton = Button("no", 1, 0, 0, tap.exitPopUp.transform);
 		tap.bgScreen = Hidden(Make("background", 0, 0, 5));
 		tap.loadingScreen = Hidden(Make("loading", 0, 0, 5));
+	}
+
+	// Scene 1. Each lock lies over the level it bars.
+	public static void LevelSelection()
+	{
+		HUDCamera();
+		LevelSelectionBehaviour select = Make("levelselection", 0, 0).AddComponent<LevelSelectionBehaviour>();
+		select.levels = new GameObject[StaticVariables.MaxLevels];
+		select.locks = new GameObject[StaticVariables.MaxLevels - 1];
+		for (int i = 0; i < select.levels.Length; i++) {
+			select.levels[i] = Button("level" + (i + 1), 2 * i - 5, 1);
+			select.levels[i].SetActive(i == 0);
+		}
+		for (int i = 0; i < select.locks.Length; i++)
+			select.locks[i] = Make("lock" + (i + 1), 2 * i - 3, 1, -1);
+		select.loadingScreen = Hidden(Make("loading", 0, 0, 5));
+		select.mainmenu = Button("mainmenu", 0, -4);
+	}
+
+	public static void Level1()
+	{
+		HUDCamera();
 	}
 }

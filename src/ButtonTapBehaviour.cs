@@ -25,6 +25,9 @@ public class ButtonTapBehaviour : MonoBehaviour {
 		settingButton.GetComponent<DialogButton> ().TouchDown_Click_Event += SettingToggle;
 		soundToggleButton.GetComponent<DialogButton> ().TouchDown_Click_Event += SoundToggle;
 		musicToggleButton.GetComponent<DialogButton> ().TouchDown_Click_Event += MusicToggle;
+		exitButton.GetComponent<DialogButton> ().TouchDown_Click_Event += exitFunction;
+		exitYesButton.GetComponent<DialogButton> ().TouchDown_Click_Event += YesButtonFunction;
+		exitNoButton.GetComponent<DialogButton> ().TouchDown_Click_Event += NoButtonFunction;
 		
 		//Ending Button Program
 		
