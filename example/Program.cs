@@ -28,6 +28,19 @@ public static class Program {
 		Tap("level1", GameObject.Find("level1"), 1.1f);
 		Console.WriteLine("current level " + StaticVariables.currentLevel);
 		Show();
+
+		info objective = GameObject.Find("objective").GetComponent<info>();
+		Console.WriteLine("objective screen, paused " + objective.pauser.pause);
+		Tap("objective", objective.gameObject, 1f);
+		Console.WriteLine("paused " + objective.pauser.pause);
+		Show();
+		Animator enemy = GameObject.Find("enemy").GetComponent<Animator>();
+		Animator crowd = GameObject.Find("crowd").GetComponent<Animator>();
+		Console.WriteLine("enemy state " + enemy.GetInteger("MovementState") + ", crowd state " + crowd.GetInteger("MovementState"));
+		Tap("fire", objective.fire, 0.5f);
+		Console.WriteLine("enemy state " + enemy.GetInteger("MovementState") + ", crowd state " + crowd.GetInteger("MovementState") + ", target hit " + objective.p3.action_camera.target_hit);
+		Scenes.Wait(3f);
+		Show();
 	}
 
 	static void Tap(string what, GameObject button, float wait)

@@ -13,6 +13,8 @@ public static class Scenes {
 		Engine.AddScene("mainmenu", MainMenu);
 		Engine.AddScene("levelselection", LevelSelection);
 		Engine.AddScene("level1", Level1);
+		// Its content is not in the scripts; only its name is loaded.
+		Engine.AddScene("mission_failed", () => { });
 	}
 
 	// Runs frames for the given seconds.
@@ -102,8 +104,66 @@ public static class Scenes {
 		select.mainmenu = Button("mainmenu", 0, -4);
 	}
 
+	// The first level. The gun aims along +z at the enemy; the crowd walks beside it.
 	public static void Level1()
 	{
 		HUDCamera();
+		GameObject player = Make("player", 100, 0, -10);
+		GunHanddle gun = player.AddComponent<GunHanddle>();
+		gun.action_camera = Make("actioncamera", 100, 2, -12).AddComponent<AS_ActionCamera>();
+		GameObject controller = Make("controller", 100, 0, -10);
+
+		GameObject fire = Make("fire", 3, -3);
+		fire.AddComponent<Collider>();
+		fire.AddComponent<SpriteRenderer>();
+		firetchbtn fireButton = fire.AddComponent<firetchbtn>();
+		fireButton.fire = gun;
+		fireButton.fire_b = fire;
+
+		pausebtn pauser = Button("pause", 5, 4).AddComponent<pausebtn>();
+
+		count_down count = Make("countdown", 0, 4).AddComponent<count_down>();
+		count.my_cntrl = fireButton;
+		count.pause1 = pauser;
+		count.hit_check = gun.action_camera;
+		count.my_skin = new GUISkin();
+
+		GameObject crowd = Make("crowd", 104, 0);
+		crowd.AddComponent<Collider>();
+		Navigator walker = crowd.AddComponent<Navigator>();
+		walker.navi = walker;
+		walker.nav_agent = crowd.AddComponent<NavMeshAgent>();
+		walker.anim_control = crowd.AddComponent<Animator>();
+		walker.fpscontrl = gun;
+		walker.ispause = pauser;
+		walker.location = Make("crowdtarget", 104, 6).transform;
+
+		GameObject enemy = Make("enemy", 100, 0);
+		enemy.tag = "Enemy";
+		enemy.AddComponent<Collider>();
+		enemy.AddComponent<enemy_1>().anim_control = enemy.AddComponent<Animator>();
+
+		GameObject captive = Make("hostage", 98, 0);
+		captive.AddComponent<hostage>().anim_control = captive.AddComponent<Animator>();
+		Make("unityadds", 0, 0, 5).AddComponent<adscallunity>();
+		Make("levelcheck", 0, 0, 5).AddComponent<level_check>();
+
+		// The objective screen opens the level; its button lies on the objective menu.
+		GameObject objectiveMenu = Make("objectivemenu", 0, 0, 1);
+		GameObject button = Make("objective", 0, -3, -1, objectiveMenu.transform);
+		button.AddComponent<Collider>();
+		button.AddComponent<SpriteRenderer>();
+		info objective = button.AddComponent<info>();
+		objective.player_gun = player;
+		objective.p1 = controller.AddComponent<FPSController>();
+		objective.p2 = controller.AddComponent<FPSInputController>();
+		objective.p3 = gun;
+		objective.fire = fire;
+		objective.zoom1 = Make("zoom", -5, -3);
+		objective.objective_menu = objectiveMenu;
+		objective.pause12 = pauser.gameObject;
+		objective.pauser = pauser;
+		objective.nav1 = walker.nav_agent;
+		objective.count = count;
 	}
 }

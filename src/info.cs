@@ -184,12 +184,9 @@ private TouchScreenVal touchz;
             } 
             // release the media button 
             else if (Input.GetMouseButtonUp(0) && selected != null){ 
-                // The mouse release path never calls unpause. So outside Android, this button does
-                // not resume play.
                 if(isTouchDown) {
                     isTouchDown = false;
-                    
-                    
+                    unpause();
                     if(!disabled){
                 
                  iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px, "y", py, "time", 0.4f, "easetype",iTween.EaseType.easeOutBounce));

@@ -250,10 +250,15 @@ namespace UnityEngine {
 		}
 	}
 
+	// Repeats of the last message are collapsed, as in Unity's console.
 	public static class Debug {
+		static object last;
+
 		public static void Log(object message)
 		{
-			Console.WriteLine(message);
+			if (!Equals(message, last))
+				Console.WriteLine(message);
+			last = message;
 		}
 	}
 
