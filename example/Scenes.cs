@@ -42,11 +42,18 @@ public static class Scenes {
 		return go;
 	}
 
-	static GameObject Button(string name, float x, float y, float z = 0, Transform parent = null)
+	// Something to tap: a sprite with a collider.
+	static GameObject Pressable(string name, float x, float y, float z = 0, Transform parent = null)
 	{
 		GameObject go = Make(name, x, y, z, parent);
 		go.AddComponent<Collider>();
 		go.AddComponent<SpriteRenderer>();
+		return go;
+	}
+
+	static GameObject Button(string name, float x, float y, float z = 0, Transform parent = null)
+	{
+		GameObject go = Pressable(name, x, y, z, parent);
 		go.AddComponent<DialogButton>();
 		return go;
 	}
@@ -113,9 +120,7 @@ public static class Scenes {
 		gun.action_camera = Make("actioncamera", 100, 2, -12).AddComponent<AS_ActionCamera>();
 		GameObject controller = Make("controller", 100, 0, -10);
 
-		GameObject fire = Make("fire", 3, -3);
-		fire.AddComponent<Collider>();
-		fire.AddComponent<SpriteRenderer>();
+		GameObject fire = Pressable("fire", 3, -3);
 		firetchbtn fireButton = fire.AddComponent<firetchbtn>();
 		fireButton.fire = gun;
 		fireButton.fire_b = fire;
@@ -150,10 +155,7 @@ public static class Scenes {
 
 		// The objective screen opens the level; its button lies on the objective menu.
 		GameObject objectiveMenu = Make("objectivemenu", 0, 0, 1);
-		GameObject button = Make("objective", 0, -3, -1, objectiveMenu.transform);
-		button.AddComponent<Collider>();
-		button.AddComponent<SpriteRenderer>();
-		info objective = button.AddComponent<info>();
+		info objective = Pressable("objective", 0, -3, -1, objectiveMenu.transform).AddComponent<info>();
 		objective.player_gun = player;
 		objective.p1 = controller.AddComponent<FPSController>();
 		objective.p2 = controller.AddComponent<FPSInputController>();

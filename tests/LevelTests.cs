@@ -109,15 +109,13 @@ public class LevelTests : SceneTest {
 	[InlineData(true)]
 	public void TheFireButtonShootsOnceOnRelease(bool phone)
 	{
+		System.Action<GameObject> press = phone ? (System.Action<GameObject>)Touch : Scenes.Tap;
 		Play();
-		if (phone)
-			Touch(objective.fire);
-		else
-			Scenes.Tap(objective.fire);
+		press(objective.fire);
 		Assert.True(fire.shoot && objective.p3.fire_touch);
 		Assert.False(objective.fire.GetComponent<Collider>().enabled);
 		objective.p3.fire_touch = false;
-		Scenes.Tap(objective.fire);
+		press(objective.fire);
 		Assert.False(objective.p3.fire_touch);
 	}
 

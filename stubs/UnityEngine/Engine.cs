@@ -76,7 +76,7 @@ namespace UnityEngine {
 				}
 			Labels.Clear();
 			foreach (Behaviour b in Behaviours())
-				if (b.isActiveAndEnabled)
+				if (b.isActiveAndEnabled && b.started)
 					b.Call("OnGUI");
 			Input.wasHeld = Input.held;
 			Input.touches = new Touch[0];
