@@ -24,10 +24,16 @@ public static class Scenes {
 			Engine.Frame(Step);
 	}
 
-	// A press of the mouse on the object, seen through the HUD camera, released a frame later.
+	// Where the object shows on the screen, seen through the HUD camera.
+	public static Vector3 ScreenPoint(GameObject target)
+	{
+		return GameObject.FindGameObjectWithTag("HUDCamera").GetComponent<Camera>().WorldToScreenPoint(target.transform.position);
+	}
+
+	// A press of the mouse on the object, released a frame later.
 	public static void Tap(GameObject target)
 	{
-		Vector3 point = GameObject.FindGameObjectWithTag("HUDCamera").GetComponent<Camera>().WorldToScreenPoint(target.transform.position);
+		Vector3 point = ScreenPoint(target);
 		Engine.SetMouse(true, point);
 		Engine.Frame(Step);
 		Engine.SetMouse(false, point);

@@ -26,7 +26,7 @@ public class LevelTests : SceneTest {
 	static void Touch(GameObject target)
 	{
 		Application.platform = RuntimePlatform.Android;
-		Vector2 point = GameObject.FindGameObjectWithTag("HUDCamera").GetComponent<Camera>().WorldToScreenPoint(target.transform.position);
+		Vector2 point = Scenes.ScreenPoint(target);
 		Engine.SetTouches(new Touch { position = point, phase = TouchPhase.Began });
 		Engine.Frame(Scenes.Step);
 		Engine.SetTouches(new Touch { position = point, phase = TouchPhase.Ended });
