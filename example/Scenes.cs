@@ -147,7 +147,7 @@ public static class Scenes {
 		walker.anim_control = crowd.AddComponent<Animator>();
 		walker.fpscontrl = gun;
 		walker.ispause = pauser;
-		walker.location = Make("crowdtarget", 104, 6).transform;
+		walker.location = Make("crowdtarget", 104, 6, 6).transform;
 
 		GameObject enemy = Make("enemy", 100, 0);
 		enemy.tag = "Enemy";

@@ -59,8 +59,8 @@ public class ButtonTapBehaviour : MonoBehaviour {
 
 	void moreGame(GameObject sender)
 	{
-		Application.Quit ();
 		Application.OpenURL ("https://play.google.com/store/apps/developer?id=Example+Studio");
+		Application.Quit ();
 	}
 	
 	void RateUS(GameObject sender)

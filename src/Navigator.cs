@@ -40,11 +40,10 @@ public class Navigator : MonoBehaviour {
 	{
 		
 
-        // The destination is set once, on the first frame the agent is enabled; only x and y of
-        // location are used, and z is 0.
+        // The destination is set once, on the first frame the agent is enabled.
         if (nav_agent.enabled && set_path )
         {
-            navi.nav_agent.destination = new Vector3(location.position.x,location.position.y);
+            navi.nav_agent.destination = location.position;
             set_path = false;
         }
 

@@ -41,7 +41,7 @@ public class enemy_navigator : MonoBehaviour {
 		
         if (nav_agent.enabled && set_path )
         {
-            navi.nav_agent.destination = new Vector3(location.position.x,location.position.y);
+            navi.nav_agent.destination = location.position;
             set_path = false;
         }
 

@@ -36,7 +36,7 @@ public class enemy_navigator5 : MonoBehaviour
 		// set_path makes this run once, on the first frame the agent is enabled.
 		if (nav_agent.enabled && set_path) 
 		{
-			navi.nav_agent.destination = new Vector3 (location.position.x, location.position.y);
+			navi.nav_agent.destination = location.position;
 			set_path = false;
 		}
 

@@ -6,7 +6,7 @@ using Xunit;
 /// <summary>
 /// The enemies that level1 does not hold, each on the fewest objects it needs, its fields
 /// assigned as a scene would: its Animator, its own NavMeshAgent and itself as navi, and a
-/// location far up the y axis.
+/// location far ahead on the ground.
 /// </summary>
 public class EnemyTests : SceneTest {
 	static void Hit(GameObject target, string tag)
@@ -29,7 +29,7 @@ public class EnemyTests : SceneTest {
 	{
 		GameObject go = new GameObject("enemy");
 		GameObject location = new GameObject("location");
-		location.transform.position = new Vector3(0, 100);
+		location.transform.position = new Vector3(0, 0, 100);
 		Component enemy = (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
 		Animator anim = go.AddComponent<Animator>();
 		foreach (FieldInfo field in type.GetFields()) {
@@ -44,7 +44,7 @@ public class EnemyTests : SceneTest {
 		}
 		Scenes.Wait(seconds);
 		Assert.Equal(alive, anim.GetInteger("MovementState"));
-		Assert.Equal(moved, go.transform.position.y, 3);
+		Assert.Equal(moved, go.transform.position.z, 3);
 		Hit(go, "Untagged");
 		Assert.Equal(alive, anim.GetInteger("MovementState"));
 		Hit(go, "Bullet");

@@ -166,7 +166,7 @@ public class LevelTests : SceneTest {
 		Play();
 		Navigator crowd = GameObject.Find("crowd").GetComponent<Navigator>();
 		Assert.Equal(0, State("crowd"));
-		Assert.True(crowd.transform.position.y > 0);
+		Assert.True(crowd.transform.position.y > 0 && crowd.transform.position.z > 0);
 		Scenes.Tap(objective.fire);
 		Assert.Equal(1, State("crowd"));
 		Assert.Equal(3f, crowd.nav_agent.speed);

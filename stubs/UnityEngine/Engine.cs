@@ -172,8 +172,11 @@ namespace UnityEngine {
 			Engine.Quit = true;
 		}
 
+		// A player that has quit opens nothing more.
 		public static void OpenURL(string url)
 		{
+			if (Engine.Quit)
+				return;
 			Debug.Log("OpenURL " + url);
 			Engine.URL = url;
 		}
