@@ -37,7 +37,7 @@ public class MainMenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void MoreGamesQuitsAndOpensTheDeveloperPage()
+	public void MoreGamesOpensTheDeveloperPageThenQuits()
 	{
 		Scenes.Tap(menu.moreButton);
 		Assert.True(Engine.Quit);
