@@ -39,7 +39,7 @@ public bool shoot;
 		// tweens it back here.
 		px = transform.localScale.x;
     py = transform.localScale.y;
-	render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+	render = gameObject.GetComponent<SpriteRenderer>();
 	}
 // Optional events declaration for input sent to any registered listeners.
     public event System.Action<GameObject> TouchDown_Click_Event;
@@ -232,16 +232,16 @@ public bool shoot;
         float currentScaleY = transform.localScale.y;
         
         // Calculate the new scale.
-        float newScaleX1 = (currentScaleX*DefaultScreenHeight/DefaultScreenWidth)*screenW/screenH;
-        float newScaleY2 = (currentScaleY*DefaultScreenHeight/DefaultScreenWidth)*screenW/screenH;
+        float newScaleX = (currentScaleX*DefaultScreenHeight/DefaultScreenWidth)*screenW/screenH;
+        float newScaleY = (currentScaleY*DefaultScreenHeight/DefaultScreenWidth)*screenW/screenH;
         // Landscape mode:
         if(MultiresScale) {
             // Without maintainAspectRation, only the width stretches and the y scale is left
             // alone.
             if(!maintainAspectRation) {
-                transform.localScale = new Vector3(newScaleX1, transform.localScale.y, transform.localScale.z);
+                transform.localScale = new Vector3(newScaleX, transform.localScale.y, transform.localScale.z);
             } else {
-                transform.localScale = new Vector3(newScaleX1, newScaleY2, transform.localScale.z);
+                transform.localScale = new Vector3(newScaleX, newScaleY, transform.localScale.z);
             }
         }
         // Only x moves. The y position and the z scale are never changed.

@@ -53,7 +53,7 @@ private TouchScreenVal touchz;
 		px = transform.localScale.x;
     py = transform.localScale.y;
 	// All input handling below is a copy of firetchbtn. The only difference is the release action.
-	render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+	render = gameObject.GetComponent<SpriteRenderer>();
 	}
 // Optional events declaration for input sent to any registered listeners.
     public event System.Action<GameObject> TouchDown_Click_Event;
@@ -228,14 +228,14 @@ private TouchScreenVal touchz;
         float currentScaleY = transform.localScale.y;
         
         // Calculate the new scale.
-        float newScaleX1 = (currentScaleX*DefaultScreenHeight/DefaultScreenWidth)*screenW/screenH;
-        float newScaleY2 = (currentScaleY*DefaultScreenHeight/DefaultScreenWidth)*screenW/screenH;
+        float newScaleX = (currentScaleX*DefaultScreenHeight/DefaultScreenWidth)*screenW/screenH;
+        float newScaleY = (currentScaleY*DefaultScreenHeight/DefaultScreenWidth)*screenW/screenH;
         // Landscape mode:
         if(MultiresScale) {
             if(!maintainAspectRation) {
-                transform.localScale = new Vector3(newScaleX1, transform.localScale.y, transform.localScale.z);
+                transform.localScale = new Vector3(newScaleX, transform.localScale.y, transform.localScale.z);
             } else {
-                transform.localScale = new Vector3(newScaleX1, newScaleY2, transform.localScale.z);
+                transform.localScale = new Vector3(newScaleX, newScaleY, transform.localScale.z);
             }
         }
         if(MultiresPosition) {

@@ -27,10 +27,7 @@ namespace UnityEngine {
 		public bool enabled = true;
 	}
 
-	public class Renderer : Component {
-	}
-
-	public class SpriteRenderer : Renderer {
+	public class SpriteRenderer : Component {
 		public Sprite sprite;
 	}
 
