@@ -11,7 +11,6 @@ public class count_down : MonoBehaviour {
 	{
         addshow = false;
 	}
-	string temp;
 	
 	public float timeLeft=10.0f;
     public GUISkin my_skin;
@@ -29,8 +28,7 @@ public class count_down : MonoBehaviour {
         // The cast truncates, so 9.7 seconds left shows "9".
         if (timeLeft >= 0 && !my_cntrl.shoot)
         {
-            temp = timeint.ToString();
-            GUI.Label(new Rect((Screen.width / 2) - 380, 40, 200, 20), temp);
+            GUI.Label(new Rect((Screen.width / 2) - 380, 40, 200, 20), timeint.ToString());
         }
 
 		if(timeLeft <= 0 && !my_cntrl.shoot)

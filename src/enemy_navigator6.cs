@@ -9,13 +9,13 @@ public class enemy_navigator6 : MonoBehaviour
 	public GunHanddle fpscontrl;
 
 	private bool hit;
-	private bool not_shooting;
+	private bool timer_started;
 
 	
 	void Start () 
 	{
 		hit = false;
-		not_shooting = false;
+		timer_started = false;
 	}
 	
 	void Update () 
@@ -23,10 +23,10 @@ public class enemy_navigator6 : MonoBehaviour
 		
 
 		// This flag means only one six-second timer starts, on the first frame.
-		if (!not_shooting) 
+		if (!timer_started) 
 		{
 			StartCoroutine (wait (6));
-			not_shooting = true;
+			timer_started = true;
 		}
 
 

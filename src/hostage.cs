@@ -5,7 +5,7 @@ using System.Collections;
 /// After 7 seconds, the hostage switches to the dead state, whatever happens in between.
 /// </summary>
 public class hostage : MonoBehaviour {
-bool not_shooting;
+bool timer_started;
 
  public enum MovementState{
      idle = 0,
@@ -17,17 +17,17 @@ bool not_shooting;
     // Use this for initialization
     void Start () {
     // The guard makes Update start the timer coroutine once, not every frame.
-    not_shooting=false;
+    timer_started=false;
 
     }
     
     // Update is called once per frame
     void Update () {
     
-    if(!not_shooting)
+    if(!timer_started)
 {
    StartCoroutine(wait(7.0f));
-   not_shooting=true;
+   timer_started=true;
 }
      // Pushes the state to the Animator every frame. The Animator needs an int parameter named
      // "MovementState".
