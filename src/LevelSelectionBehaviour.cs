@@ -8,7 +8,7 @@ public class LevelSelectionBehaviour : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		mainmenu.GetComponent<DialogButton>().TouchDown_Click_Event+=startGame;
+		mainmenu.GetComponent<DialogButton>().TouchDown_Click_Event+=loadMainMenu;
 
 		// GetInt returns 0 for a missing key, so a first run starts with level 1 unlocked.
 		if (PlayerPrefs.GetInt ("UnlockedLevel") == 0) 
@@ -25,7 +25,7 @@ public class LevelSelectionBehaviour : MonoBehaviour
 			DialogButton button=levels[i].gameObject.GetComponent<DialogButton>();
 			if(button!=null)
 			{
-				button.TouchDown_Click_Event+=LFunction;
+				button.TouchDown_Click_Event+=selectLevel;
 				button.Tagging=i;
 			}
 		}
@@ -37,7 +37,7 @@ public class LevelSelectionBehaviour : MonoBehaviour
 		
 	}
 
-	void startGame(GameObject sender)
+	void loadMainMenu(GameObject sender)
 	{
 		print ("mainmenu");
 		Application.LoadLevel(0);
@@ -62,7 +62,7 @@ public class LevelSelectionBehaviour : MonoBehaviour
 		}
 	}
 
-	void LFunction(GameObject sender)
+	void selectLevel(GameObject sender)
 	{	
 		// Tagging is zero-based, so currentLevel is one-based.
 		StaticVariables.currentLevel = sender.gameObject.GetComponent<DialogButton> ().Tagging+1;
