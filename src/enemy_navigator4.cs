@@ -3,9 +3,6 @@ using UnityEngine;
 public class enemy_navigator4 : MonoBehaviour
 {
 
-	/// <summary>
-	/// Cast to int for the Animator (planting 0, dead 1); reordering changes the parameter.
-	/// </summary>
 	public Animator anim_control;
 	public MovementState move_state = MovementState.planting;
 	public enemy_navigator4 navi;
@@ -58,6 +55,9 @@ public class enemy_navigator4 : MonoBehaviour
 
 	}
 
+	/// <summary>
+	/// Cast to int for the Animator (planting 0, dead 1); reordering changes the parameter.
+	/// </summary>
 	public enum MovementState 
 	{
 		planting,
