@@ -55,7 +55,6 @@ namespace UnityEngine {
 			frameCount++;
 			clock += deltaTime;
 			Time.deltaTime = deltaTime;
-			Time.time = (float)clock;
 			if (pending >= 0)
 				Load();
 			foreach (Behaviour b in Behaviours())
@@ -93,7 +92,7 @@ namespace UnityEngine {
 			pending = -1;
 			frameCount = 0;
 			clock = 0;
-			Time.time = Time.deltaTime = 0;
+			Time.deltaTime = 0;
 			Input.held = Input.wasHeld = false;
 			Input.touches = new Touch[0];
 			Application.platform = RuntimePlatform.LinuxPlayer;
@@ -184,7 +183,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime;
-		public static float time;
 	}
 
 	public static class Screen {

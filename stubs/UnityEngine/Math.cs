@@ -71,10 +71,7 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
-
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public class Collision {
@@ -98,7 +95,6 @@ namespace UnityEngine {
 					&& Slab(ray.origin.z, ray.direction.z, centre.z, size.z, ref near, ref far)) {
 					hitInfo.collider = c;
 					hitInfo.distance = near;
-					hitInfo.point = ray.origin + ray.direction * near;
 				}
 			}
 			return hitInfo.collider != null;
